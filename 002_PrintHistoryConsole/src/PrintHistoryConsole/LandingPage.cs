@@ -218,7 +218,7 @@ namespace PrintHistoryConsole
                 {
                     // ASCIIEncoding turns any non-ASCII character into '?' before it reaches the
                     // native check.
-                    m = TValidateUser(encoder.GetBytes(l_frm_login.getuserid()), encoder.GetBytes(l_frm_login.getpassword()));
+                    m = TValidateUser(encoder.GetBytes(l_frm_login.getuserid() + "\0"), encoder.GetBytes(l_frm_login.getpassword() + "\0"));
                     if (m == 0)
                     {
                         MessageBox.Show(Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MID_4653_PHC_Wrong_UserID_or_Password_please_re_enter_the_userid_and_the_password), Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MID_4556_EL_AUDIT_LOG_SOFTWARE));
@@ -301,7 +301,7 @@ namespace PrintHistoryConsole
                 // second query means no second list.
                 string sSQL = "select distinct whodid as UserID from userlog  where whodid <>'' order by whodid";
                 string sSQL2 = null;
-                UserActivitySearch uaSearch = new UserActivitySearch(sSQL, sSQL2);
+                FormatChangeSearch uaSearch = new FormatChangeSearch(sSQL, sSQL2);
                 uaSearch.ShowDialog(this);
                 if (DialogResult.OK == uaSearch.DialogResult)
                 {

@@ -43,6 +43,6 @@ namespace PrintHistoryConsole
         }
         #endregion
 
-        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        public System.Windows.Forms.SaveFileDialog saveFileDialog1;
     }
 }

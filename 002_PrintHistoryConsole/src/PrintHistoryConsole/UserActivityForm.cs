@@ -124,7 +124,7 @@ namespace PrintHistoryConsole
 			dataGridView1.Columns["postId"].Visible = false;
 			dataGridView1.Columns["preName"].Visible = false;
 			dataGridView1.Columns["postName"].Visible = false;
-			dataGridView1.Columns["passwordChanged"].Visible = false;
+			dataGridView1.Columns["PasswordChanged"].Visible = false;
 
 			// load saved user gui preference from registry
 			LoadUserGUIPreferenceFromRegistry();
@@ -302,7 +302,7 @@ namespace PrintHistoryConsole
 				// The grid rows come from userlog, so every visible column is present even though
 				// it is hidden. The casts to bool and int assume the database returns non-null
 				// values; a DBNull in passwordChanged or the permission columns would throw here.
-				if ((bool)dataGridView1["passwordChanged", dataGridView1.SelectedCells[0].RowIndex].Value == true)
+				if ((bool)dataGridView1["PasswordChanged", dataGridView1.SelectedCells[0].RowIndex].Value == true)
 				{
 					listBox1.Items.Add(Form1.MSGStrings.GetTranslation(MessageStrings.MessageID._831_Password));
 				}
@@ -388,7 +388,7 @@ namespace PrintHistoryConsole
 		private void searchToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			//create a new dialog and show
-			UserActivitySearch searchDlg = new UserActivitySearch(
+			FormatChangeSearch searchDlg = new FormatChangeSearch(
 				"select distinct whodid as UserID from userlog " +
 				" where whodid <>'' order by whodid", null
 			);
