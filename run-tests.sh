@@ -11,4 +11,4 @@ runner=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')/xunit.run
 # the tests' own registry (HKCU under HOME, HKLM under MONO_REGISTRY_PATH); cups-pdf writes to the real home
 export PDF_DIR="$(getent passwd "$(id -un)" | cut -d: -f6)/PDF"
 export HOME=$(mktemp -d) MONO_REGISTRY_PATH=$(mktemp -d) MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/Tests.exe -parallel none "$@"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/Tests.exe -parallel none -noshadow "$@"

@@ -188,8 +188,10 @@ namespace Tests
         public static void Saved(string connectionString)
         {
             Registry.CurrentUser.DeleteSubKeyTree("software\\briverix\\PrintHistoryConsole", false);
-            if (connectionString != null)
-                Registry.CurrentUser.CreateSubKey("software\\briverix\\PrintHistoryConsole").SetValue("ConnectionString", connectionString);
+            if (connectionString == null) return;
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("software\\briverix\\PrintHistoryConsole");
+            key.SetValue("ConnectionString", connectionString);
+            key.Close();
         }
 
         /// <summary>Starts the console through LandingPage.Main with the steps given; returns when it ends.</summary>
