@@ -46,8 +46,15 @@ namespace Tests
 
         void Tick(object sender, EventArgs e)
         {
-            if (pending) return;
             List<Form> forms = Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed && f.Visible).ToList();
+            if (clock.Elapsed.TotalSeconds > 60)
+            {
+                Failure = "timed out with " + steps.Count + " steps left; open: " + string.Join(", ", forms.Select(f => f.GetType().Name + " '" + f.Text + "'"));
+                timer.Stop();
+                foreach (Form f in forms) f.Close();
+                return;
+            }
+            if (pending) return;
             if (lastForm != null && !forms.Contains(lastForm)) lastForm = null;
             Form box = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
             if (box != null)
@@ -56,21 +63,22 @@ namespace Tests
                 box.DialogResult = DialogResult.OK;
                 return;
             }
-            if (clock.Elapsed.TotalSeconds > 60)
-            {
-                Failure = "timed out with " + steps.Count + " steps left; open: " + string.Join(", ", forms.Select(f => f.GetType().Name));
-                timer.Stop();
-                foreach (Form f in forms) f.Close();
-                return;
-            }
             if (steps.Count == 0) return;
             Form form = forms.AsEnumerable().Reverse().FirstOrDefault(f => f != lastForm && steps.Peek().Key(f));
             if (form == null) return;
             Action<Form> act = steps.Dequeue().Value;
             lastForm = form;
             pending = true;
-            // posted, so that a window the step opens runs its own loop outside this tick
-            form.BeginInvoke((MethodInvoker)delegate { pending = false; act(form); });
+            // run from a timer of its own, so that a window the step opens runs its own loop outside this tick
+            Timer once = new Timer { Interval = 1 };
+            once.Tick += delegate
+            {
+                once.Stop();
+                once.Dispose();
+                pending = false;
+                act(form);
+            };
+            once.Start();
         }
 
         public void Dispose()
@@ -91,7 +99,9 @@ namespace Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static void Menu(Form form, string itemName)
@@ -115,7 +125,7 @@ namespace Tests
         {
             return On(f => f.GetType().Name == "DialogForm" && f.Text.Contains("Save"), f =>
             {
-                FileDialog dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                FileDialog dialog = Field<FileDialog>(f, "owner");
                 if (path == null)
                 {
                     Field<Button>(dialog, "cancelButton").PerformClick();

@@ -38,11 +38,14 @@ namespace PrintHistoryConsole
 
         public bool DrawDataGridView(Graphics g)
         {
+            // Drawn in points, so that text and lines share one scale (Mono's printing draws text
+            // at another scale than lines in display units); page settings are in 1/100 inch.
+            g.PageUnit = GraphicsUnit.Point;
             PageSettings page = document.DefaultPageSettings;
-            float left = page.Margins.Left;
-            float top = page.Margins.Top;
-            float width = page.Bounds.Width - page.Margins.Left - page.Margins.Right;
-            float bottom = page.Bounds.Height - page.Margins.Bottom;
+            float left = page.Margins.Left * 0.72f;
+            float top = page.Margins.Top * 0.72f;
+            float width = (page.Bounds.Width - page.Margins.Left - page.Margins.Right) * 0.72f;
+            float bottom = (page.Bounds.Height - page.Margins.Bottom) * 0.72f;
             DataGridViewColumn[] columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
             // Columns wider than the page are scaled down together to fit.
             float total = columns.Sum(c => (float)c.Width);
@@ -99,7 +102,13 @@ namespace PrintHistoryConsole
                     g.FillRectangle(background, cell);
                 }
                 g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
-                g.DrawString(text(column), grid.Font, Brushes.Black, new RectangleF(cell.X + 2, cell.Y + 3, cell.Width - 4, cell.Height - 3));
+                // cut to the cell's width; drawn at a point, as Mono's printing draws no text laid out in a rectangle
+                string value = text(column);
+                while (value.Length > 0 && g.MeasureString(value, grid.Font).Width > cell.Width - 4)
+                {
+                    value = value.Substring(0, value.Length - 1);
+                }
+                g.DrawString(value, grid.Font, Brushes.Black, cell.X + 2, cell.Y + 3);
                 x += cell.Width;
             }
         }
