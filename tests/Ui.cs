@@ -22,8 +22,8 @@ namespace Tests
         readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         readonly Timer timer = new Timer { Interval = 50 };
         readonly Stopwatch clock = Stopwatch.StartNew();
-        Form lastForm;
         bool pending;
+        TimeSpan settled;
 
         public Ui()
         {
@@ -54,8 +54,7 @@ namespace Tests
                 foreach (Form f in forms) f.Close();
                 return;
             }
-            if (pending) return;
-            if (lastForm != null && !forms.Contains(lastForm)) lastForm = null;
+            if (pending || clock.Elapsed < settled) return;
             Form box = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
             if (box != null)
             {
@@ -64,10 +63,9 @@ namespace Tests
                 return;
             }
             if (steps.Count == 0) return;
-            Form form = forms.AsEnumerable().Reverse().FirstOrDefault(f => f != lastForm && steps.Peek().Key(f));
+            Form form = forms.AsEnumerable().Reverse().FirstOrDefault(f => steps.Peek().Key(f));
             if (form == null) return;
             Action<Form> act = steps.Dequeue().Value;
-            lastForm = form;
             pending = true;
             // run from a timer of its own, so that a window the step opens runs its own loop outside this tick
             Timer once = new Timer { Interval = 1 };
@@ -77,6 +75,8 @@ namespace Tests
                 once.Dispose();
                 pending = false;
                 act(form);
+                // a window that the step closed is gone before the next step looks
+                settled = clock.Elapsed + TimeSpan.FromMilliseconds(200);
             };
             once.Start();
         }

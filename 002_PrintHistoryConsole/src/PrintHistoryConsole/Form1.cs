@@ -41,9 +41,6 @@ namespace PrintHistoryConsole
 		private System.Windows.Forms.DataGridView dataGridViewJobs;
 		private System.Windows.Forms.DataGridView dataGridViewLabels;
 		private System.Windows.Forms.DataGridView dataGridViewFields;
-		private System.Data.DataTable tableJobs;
-		private System.Data.DataTable tableLabels;
-		private System.Data.DataTable tableFields;
 		private System.Windows.Forms.Timer timerNewJobs;
 
 		// settings: seconds between checks for new jobs, days of jobs shown at start-up
@@ -106,18 +103,21 @@ namespace PrintHistoryConsole
 			return LandingPage.useAccess ? "?" : "@" + name;
 		}
 
-		private static void Fill(DataTable table, DbCommand command)
+		// A new table each time: the grid takes the columns of the table it is given.
+		private static DataTable Fill(DbCommand command)
 		{
-			table.Clear();
-			command.Connection.Open();
-			try
+			DataTable table = new DataTable();
+			DbDataAdapter adapter;
+			if (LandingPage.useAccess)
 			{
-				table.Load(command.ExecuteReader());
+				adapter = new OleDbDataAdapter((OleDbCommand)command);
 			}
-			finally
+			else
 			{
-				command.Connection.Close();
+				adapter = new SqlDataAdapter((SqlCommand)command);
 			}
+			adapter.Fill(table);
+			return table;
 		}
 
 		// "All" in a search list, or nothing chosen, means no filter on that column.
@@ -166,7 +166,7 @@ namespace PrintHistoryConsole
 			Cursor = Cursors.WaitCursor;
 			try
 			{
-				Fill(tableJobs, command);
+				dataGridViewJobs.DataSource = Fill(command);
 			}
 			catch (DbException ex)
 			{
@@ -181,17 +181,18 @@ namespace PrintHistoryConsole
 			return int.TryParse(text, out value) ? value : otherwise;
 		}
 
-		private void LoadDetail(DataTable table, string sql, string name, object id)
+		private DataTable LoadDetail(string sql, string name, object id)
 		{
 			DbCommand command = CreateConnection().CreateCommand();
 			command.CommandText = sql + AddParameter(command, name, id);
 			try
 			{
-				Fill(table, command);
+				return Fill(command);
 			}
 			catch (DbException ex)
 			{
 				MessageBox.Show(ex.Message);
+				return null;
 			}
 		}
 
@@ -207,24 +208,16 @@ namespace PrintHistoryConsole
 		private void dataGridViewJobs_SelectionChanged(object sender, System.EventArgs e)
 		{
 			DataRow job = SelectedRow(dataGridViewJobs);
-			tableFields.Clear();
-			if (job == null)
-			{
-				tableLabels.Clear();
-				return;
-			}
-			LoadDetail(tableLabels, "select LabelId, JobNumber, LabelNumber, BatchTime from JobLabels where JobId = ", "job", job["JobId"]);
+			dataGridViewFields.DataSource = null;
+			dataGridViewLabels.DataSource = job == null ? null
+				: LoadDetail("select LabelId, JobNumber, LabelNumber, BatchTime from JobLabels where JobId = ", "job", job["JobId"]);
 		}
 
 		private void dataGridViewLabels_SelectionChanged(object sender, System.EventArgs e)
 		{
 			DataRow label = SelectedRow(dataGridViewLabels);
-			if (label == null)
-			{
-				tableFields.Clear();
-				return;
-			}
-			LoadDetail(tableFields, "select FieldName, FieldType, FieldValue from LabelFields where LabelId = ", "label", label["LabelId"]);
+			dataGridViewFields.DataSource = label == null ? null
+				: LoadDetail("select FieldName, FieldType, FieldValue from LabelFields where LabelId = ", "label", label["LabelId"]);
 		}
 
 		private void searchToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -352,8 +345,7 @@ namespace PrintHistoryConsole
 				DataRow label = SelectedRow(dataGridViewLabels);
 				if (label != null)
 				{
-					DataTable fields = new DataTable();
-					LoadDetail(fields, "select FieldName, FieldValue from LabelFields where LabelId = ", "label", label["LabelId"]);
+					DataTable fields = LoadDetail("select FieldName, FieldValue from LabelFields where LabelId = ", "label", label["LabelId"]);
 					foreach (DataRow field in fields.Rows)
 					{
 						labelInfo.setFieldValue(field["FieldName"].ToString(), field["FieldValue"].ToString());
@@ -424,9 +416,6 @@ namespace PrintHistoryConsole
 			this.dataGridViewJobs = new DataGridView();
 			this.dataGridViewLabels = new DataGridView();
 			this.dataGridViewFields = new DataGridView();
-			this.tableJobs = new DataTable();
-			this.tableLabels = new DataTable();
-			this.tableFields = new DataTable();
 			this.timerNewJobs = new System.Windows.Forms.Timer(this.components);
 			this.menuStrip1.SuspendLayout();
 			this.splitContainer1.Panel1.SuspendLayout();
@@ -475,11 +464,8 @@ namespace PrintHistoryConsole
 				grid.MultiSelect = false;
 			}
 			this.dataGridViewJobs.Name = "dataGridViewJobs";
-			this.dataGridViewJobs.DataSource = tableJobs;
 			this.dataGridViewLabels.Name = "dataGridViewLabels";
-			this.dataGridViewLabels.DataSource = tableLabels;
 			this.dataGridViewFields.Name = "dataGridViewFields";
-			this.dataGridViewFields.DataSource = tableFields;
 			// 
 			// splitContainer1: the jobs above, labels and fields below
 			// 
