@@ -51,7 +51,7 @@ namespace Tests
             {
                 Failure = "timed out with " + steps.Count + " steps left; open: " + string.Join(", ", forms.Select(f => f.GetType().Name + " '" + f.Text + "'"));
                 timer.Stop();
-                foreach (Form f in forms) f.Close();
+                Application.Exit();
                 return;
             }
             if (pending || clock.Elapsed < settled) return;

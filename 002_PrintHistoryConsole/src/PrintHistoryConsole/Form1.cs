@@ -377,9 +377,10 @@ namespace PrintHistoryConsole
 
 		private void movePrintJobsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			// Shown modeless: its Close button disposes it, which ends no modal loop under Mono.
 			MovePrintJobsDialog moveDlg = new MovePrintJobsDialog(LandingPage.connectionString);
-			moveDlg.ShowDialog(this);
-			LoadJobs();
+			moveDlg.Disposed += delegate { LoadJobs(); };
+			moveDlg.Show(this);
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
