@@ -5,7 +5,6 @@ set -e
 cd "$(dirname "$0")"
 bash stubs/start-services.sh
 dotnet build -c Release -v q -nologo 001_BriverixEasylabelSoftwareProtect/example/Example.csproj
-dotnet build -c Release -v q -nologo stubs/AccEng/AccEng.csproj
 dotnet build -c Release -v q -nologo tests/Tests.csproj
 runner=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 # the tests' own registry (HKCU under HOME, HKLM under MONO_REGISTRY_PATH); cups-pdf writes to the real home
