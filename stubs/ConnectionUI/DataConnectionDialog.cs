@@ -37,8 +37,10 @@ namespace Microsoft.Data.ConnectionUI
             var label = new Label { Text = "Connection string:", Location = new Point(10, 12), AutoSize = true };
             connectionStringTextBox.Name = "connectionStringTextBox";
             connectionStringTextBox.SetBounds(10, 32, 400, 20);
-            var ok = new Button { Name = "okButton", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(250, 70) };
-            var cancel = new Button { Name = "cancelButton", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(335, 70) };
+            connectionStringTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            // anchored, so that they follow the size the caller gives the dialog
+            var ok = new Button { Name = "okButton", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(250, 75), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            var cancel = new Button { Name = "cancelButton", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(335, 75), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             Controls.AddRange(new Control[] { label, connectionStringTextBox, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
