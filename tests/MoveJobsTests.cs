@@ -28,18 +28,12 @@ namespace Tests
         /// <summary>From the viewer (its database the destination): choose the source, then Move.</summary>
         static Ui Move(string source, List<bool> moveEnabled)
         {
-            Ui ui = Setup.Run(new Ui().SignIn("admin", "secret")
-                .On<LandingPage>(f => Ui.Click(f, "buttonPHC"))
+            return Setup.InViewer(ui => ui
                 .On<Form1>(f => Ui.Menu(f, "movePrintJobsToolStripMenuItem"))
                 .On<MovePrintJobsDialog>(f => Ui.Click(f, "buttonSourceDB"))
                 .On<DataConnectionDialog>(f => { f.ConnectionString = source; Ui.Click(f, "okButton"); })
                 .On<MovePrintJobsDialog>(f => { moveEnabled.Add(Ui.Find<Button>(f, "buttonMove").Enabled); Ui.Click(f, "buttonMove"); })
-                .On<MovePrintJobsDialog>(f => Ui.Click(f, "buttonCancel"))
-                .On<Form1>(f => f.Close())
-                .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
-            Assert.Null(ui.Failure);
-            Assert.True(ui.Done);
-            return ui;
+                .On<MovePrintJobsDialog>(f => Ui.Click(f, "buttonCancel")));
         }
 
         [Fact]

@@ -85,11 +85,7 @@ namespace Tests
         static string Reprinted(Func<Ui, Ui> steps, out Ui ui)
         {
             File.Delete(Setup.JobsFile);
-            ui = Setup.Run(steps(new Ui().SignIn("admin", "secret").On<LandingPage>(f => Ui.Click(f, "buttonPHC")))
-                .On<Form1>(f => f.Close())
-                .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
-            Assert.Null(ui.Failure);
-            Assert.True(ui.Done);
+            ui = Setup.InViewer(steps);
             return File.Exists(Setup.JobsFile) ? File.ReadAllText(Setup.JobsFile, Encoding.UTF8) : null;
         }
 

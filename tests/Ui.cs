@@ -204,6 +204,17 @@ namespace Tests
             key.Close();
         }
 
+        /// <summary>Signs in as admin, opens the viewer, runs the steps, then closes the viewer and the console.</summary>
+        public static Ui InViewer(Func<Ui, Ui> steps)
+        {
+            Ui ui = Run(steps(new Ui().SignIn("admin", "secret").On<LandingPage>(f => Ui.Click(f, "buttonPHC")))
+                .On<Form1>(f => f.Close())
+                .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
+            Xunit.Assert.Null(ui.Failure);
+            Xunit.Assert.True(ui.Done);
+            return ui;
+        }
+
         /// <summary>Starts the console through LandingPage.Main with the steps given; returns when it ends.</summary>
         public static Ui Run(Ui ui)
         {

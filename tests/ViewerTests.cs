@@ -15,17 +15,6 @@ namespace Tests
             return Ui.Field<DataGridView>(viewer, "dataGridViewJobs").Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["JobId"].Value).ToArray();
         }
 
-        /// <summary>Signs in, opens the viewer, runs the steps, then closes the viewer and the console.</summary>
-        static Ui InViewer(Func<Ui, Ui> steps)
-        {
-            Ui ui = Setup.Run(steps(new Ui().SignIn("admin", "secret").On<LandingPage>(f => Ui.Click(f, "buttonPHC")))
-                .On<Form1>(f => f.Close())
-                .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
-            Assert.Null(ui.Failure);
-            Assert.True(ui.Done);
-            return ui;
-        }
-
         [Fact]
         public void TheViewerListsTheStartUpDaysJobsAndTheSelectedJobsLabelsAndFields()
         {
@@ -36,7 +25,7 @@ namespace Tests
             int recent = Setup.AddJob(cs, "Recent.lab", "admin", "PC1", "PDF", DateTime.Now.AddDays(-3), null, "Lot", "L-2", "Weight", "12 kg");
             int[] jobs = null;
             string[][] fields = null;
-            InViewer(ui => ui.On<Form1>(f =>
+            Setup.InViewer(ui => ui.On<Form1>(f =>
             {
                 jobs = JobIds(f);
                 DataGridView grid = Ui.Field<DataGridView>(f, "dataGridViewJobs");
@@ -75,7 +64,7 @@ namespace Tests
                 Ui.Click(f, "btnOK");
             };
             DateTime november = new DateTime(2026, 11, 1), december = new DateTime(2026, 11, 30);
-            InViewer(ui => ui
+            Setup.InViewer(ui => ui
                 .On<Form1>(f => Ui.Menu(f, "searchToolStripMenuItem"))
                 .On<SearchDialogForm>(f => search(f, "clerk", "All", "All", november, december, "0", "23", ""))
                 .On<Form1>(f => { found.Add(JobIds(f)); Ui.Menu(f, "searchToolStripMenuItem"); })
@@ -103,14 +92,14 @@ namespace Tests
             int old = Setup.AddJob(cs, "Old.lab", "admin", "PC1", "PDF", DateTime.Now.AddDays(-20), null);
             int added = 0;
             decimal[] shown = null;
-            InViewer(ui => ui
+            Setup.InViewer(ui => ui
                 .On<Form1>(f => Ui.Menu(f, "settingsToolStripMenuItem"))
                 .On<SettingsDialogForm>(f => { f.udNewJobs.Value = 1; f.udDays.Value = 30; Ui.Click(f, "buttonOK"); })
                 .On(f => f is Form1 && JobIds((Form1)f).SequenceEqual(new[] { old }), f => added = Setup.AddJob(cs, "New.lab", "admin", "PC1", "PDF", DateTime.Now, null))
                 .On(f => f is Form1 && added > 0 && JobIds((Form1)f).Contains(added), f => { }));
             RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Briverix\\PrintHistoryConsole");
             Assert.Equal(new object[] { 1, 30 }, new[] { key.GetValue("NewJobsInterval"), key.GetValue("StartUpDays") });
-            InViewer(ui => ui
+            Setup.InViewer(ui => ui
                 .On<Form1>(f => Ui.Menu(f, "settingsToolStripMenuItem"))
                 .On<SettingsDialogForm>(f => { shown = new[] { f.udNewJobs.Value, f.udDays.Value }; Ui.Click(f, "buttonCancel"); }));
             Assert.Equal(new decimal[] { 1, 30 }, shown);

@@ -21,7 +21,7 @@ namespace SqlServerStandIn
         NpgsqlConnection pg;
         readonly MemoryStream output = new MemoryStream();
         int packetSize = 4096;
-        string loginDatabase, database;
+        string loginDatabase, database, lastError;
         /// <summary>Column names as CREATE TABLE declared them (kept as column comments), by lower-case name.</summary>
         readonly Dictionary<string, string> declaredNames = new Dictionary<string, string>();
 
@@ -177,8 +177,6 @@ namespace SqlServerStandIn
             output.SetLength(0);
             return lastError;
         }
-
-        string lastError;
 
         /// <summary>Runs each statement of the batch; an RPC (parameters given) ends with DONEPROC.</summary>
         void Batch(string sql, Dictionary<string, string> parameters)
