@@ -4,9 +4,9 @@
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 bash "$here/SqlServer/start.sh" "$@"
-if ! lpstat -r 2> /dev/null | grep -q "is running"; then
+if ! LC_ALL=C lpstat -r 2> /dev/null | grep -q "is running"; then
   cupsd
-  for i in $(seq 50); do lpstat -r 2> /dev/null | grep -q "is running" && break; sleep 0.2; done
+  for i in $(seq 50); do LC_ALL=C lpstat -r 2> /dev/null | grep -q "is running" && break; sleep 0.2; done
 fi
 lpstat -v PDF > /dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2> /dev/null
 lpoptions -d PDF > /dev/null
