@@ -114,6 +114,29 @@ namespace Tests
         }
 
         [Fact]
+        public void BothLogWindowsOpenAgainAfterTheFormatChangeHistoryWindowSavedItsLayout()
+        {
+            string cs = Setup.NewDatabase();
+            Setup.Saved(cs);
+            AddUserLog(cs, "admin", 1, DateTime.Now, "admin", "admin", false, 255, 255);
+            AddReason(cs, "Box.lab", "new logo", "admin", DateTime.Now);
+            int activities = 0, reasons = 0;
+            Ui ui = Setup.Run(new Ui().SignIn("admin", "secret")
+                .On<LandingPage>(f => Ui.Click(f, "buttonFCH"))
+                .On<FormatChangeSearch>(f => Ui.Click(f, "buttonOK"))
+                .On<Format_Change_Reasons>(f => f.Close())
+                .On<LandingPage>(f => Ui.Click(f, "buttonUA"))
+                .On<FormatChangeSearch>(f => Ui.Click(f, "buttonOK"))
+                .On<UserActivityForm>(f => { activities = Ui.Field<DataGridView>(f, "dataGridView1").Rows.Count; f.Close(); })
+                .On<LandingPage>(f => Ui.Click(f, "buttonFCH"))
+                .On<FormatChangeSearch>(f => Ui.Click(f, "buttonOK"))
+                .On<Format_Change_Reasons>(f => { reasons = Ui.Field<DataGridView>(f, "dataGridView1").Rows.Count; f.Close(); })
+                .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
+            Assert.Null(ui.Failure);
+            Assert.Equal(new[] { 1, 1 }, new[] { activities, reasons });
+        }
+
+        [Fact]
         public void AReportOfMoreRowsThanAPageHoldsPrintsOnSeveralPages()
         {
             string cs = Setup.NewDatabase();

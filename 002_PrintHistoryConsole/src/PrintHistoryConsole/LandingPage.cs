@@ -335,7 +335,12 @@ namespace PrintHistoryConsole
                     }
                     // The static connection string is reloaded from the registry before the viewer
                     // is created.
-                    connectionString = regKeyPrintHistoryConsoleSettings.GetValue("ConnectionString").ToString();
+                    // Read through a handle of its own: under Mono, once another writable handle to this key
+                    // is closed, the one kept since the load reads nothing.
+                    using (RegistryKey settings = Registry.CurrentUser.OpenSubKey("software\\briverix\\PrintHistoryConsole"))
+                    {
+                        connectionString = settings.GetValue("ConnectionString").ToString();
+                    }
                     uaf = new UserActivityForm(wherePhc);
                     uaf.Show();
                 }
@@ -361,7 +366,12 @@ namespace PrintHistoryConsole
                 // These two queries fill the user list and the format list of the search dialog.
                 string sSQL = "select distinct ELuserId as UserID from ReasonsForFormatChange  where ELuserId <>'' order by ELuserId";
                 string sSQL2 = "select distinct FormatName from ReasonsForFormatChange where FormatName <>'' order by FormatName";
-                connectionString = regKeyPrintHistoryConsoleSettings.GetValue("ConnectionString").ToString();
+                // Read through a handle of its own: under Mono, once another writable handle to this key
+                // is closed, the one kept since the load reads nothing.
+                using (RegistryKey settings = Registry.CurrentUser.OpenSubKey("software\\briverix\\PrintHistoryConsole"))
+                {
+                    connectionString = settings.GetValue("ConnectionString").ToString();
+                }
                 FormatChangeSearch formSearch = new FormatChangeSearch(sSQL, sSQL2);
                 formSearch.ShowDialog(this);
                 if (DialogResult.OK == formSearch.DialogResult)
