@@ -25,6 +25,7 @@ namespace Tests
             int recent = Setup.AddJob(cs, "Recent.lab", "admin", "PC1", "PDF", DateTime.Now.AddDays(-3), null, "Lot", "L-2", "Weight", "12 kg");
             int[] jobs = null;
             string[][] fields = null;
+            int fieldsAfterReload = -1;
             Setup.InViewer(ui => ui.On<Form1>(f =>
             {
                 jobs = JobIds(f);
@@ -32,9 +33,15 @@ namespace Tests
                 grid.CurrentCell = grid.Rows[0].Cells["Name"];
                 fields = Ui.Field<DataGridView>(f, "dataGridViewFields").Rows.Cast<DataGridViewRow>()
                     .Select(r => new[] { (string)r.Cells["FieldName"].Value, (string)r.Cells["FieldValue"].Value }).ToArray();
-            }));
+                // a reload that puts a job without labels first shows no fields
+                grid.CurrentCell = grid.Rows[1].Cells["Name"];
+                Setup.Execute(cs, "delete from JobLabels where JobId = @job", "@job", Setup.AddJob(cs, "Blank.lab", "admin", "PC1", "PDF", DateTime.Now, null));
+                Ui.Menu(f, "refreshToolStripMenuItem");
+            })
+            .On<Form1>(f => fieldsAfterReload = Ui.Field<DataGridView>(f, "dataGridViewFields").Rows.Count));
             Assert.Equal(new[] { recent, today }, jobs);
             Assert.Equal(new[] { new[] { "Lot", "L-2" }, new[] { "Weight", "12 kg" } }, fields);
+            Assert.Equal(0, fieldsAfterReload);
         }
 
         [Fact]

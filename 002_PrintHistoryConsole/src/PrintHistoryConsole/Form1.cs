@@ -208,9 +208,11 @@ namespace PrintHistoryConsole
 		private void dataGridViewJobs_SelectionChanged(object sender, System.EventArgs e)
 		{
 			DataRow job = SelectedRow(dataGridViewJobs);
-			dataGridViewFields.DataSource = null;
 			dataGridViewLabels.DataSource = job == null ? null
 				: LoadDetail("select LabelId, JobNumber, LabelNumber, BatchTime from JobLabels where JobId = ", "job", job["JobId"]);
+			// Binding raises SelectionChanged while the grid still holds the rows it replaces, so the
+			// fields follow the newly bound labels here.
+			dataGridViewLabels_SelectionChanged(dataGridViewLabels, EventArgs.Empty);
 		}
 
 		private void dataGridViewLabels_SelectionChanged(object sender, System.EventArgs e)
