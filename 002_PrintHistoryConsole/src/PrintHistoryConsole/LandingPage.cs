@@ -335,12 +335,7 @@ namespace PrintHistoryConsole
                     }
                     // The static connection string is reloaded from the registry before the viewer
                     // is created.
-                    // Read through a handle of its own: under Mono, once another writable handle to this key
-                    // is closed, the one kept since the load reads nothing.
-                    using (RegistryKey settings = Registry.CurrentUser.OpenSubKey("software\\briverix\\PrintHistoryConsole"))
-                    {
-                        connectionString = settings.GetValue("ConnectionString").ToString();
-                    }
+                    connectionString = StoredConnectionString();
                     uaf = new UserActivityForm(wherePhc);
                     uaf.Show();
                 }
@@ -358,6 +353,16 @@ namespace PrintHistoryConsole
             }
         }
 
+        // Read through a handle of its own: under Mono, once another writable handle to this key is
+        // closed, the one kept since the load reads nothing.
+        private static string StoredConnectionString()
+        {
+            using (RegistryKey settings = Registry.CurrentUser.OpenSubKey("software\\briverix\\PrintHistoryConsole"))
+            {
+                return settings.GetValue("ConnectionString").ToString();
+            }
+        }
+
         private void buttonFCH_Click(object sender, EventArgs e)
         {
 
@@ -366,12 +371,7 @@ namespace PrintHistoryConsole
                 // These two queries fill the user list and the format list of the search dialog.
                 string sSQL = "select distinct ELuserId as UserID from ReasonsForFormatChange  where ELuserId <>'' order by ELuserId";
                 string sSQL2 = "select distinct FormatName from ReasonsForFormatChange where FormatName <>'' order by FormatName";
-                // Read through a handle of its own: under Mono, once another writable handle to this key
-                // is closed, the one kept since the load reads nothing.
-                using (RegistryKey settings = Registry.CurrentUser.OpenSubKey("software\\briverix\\PrintHistoryConsole"))
-                {
-                    connectionString = settings.GetValue("ConnectionString").ToString();
-                }
+                connectionString = StoredConnectionString();
                 FormatChangeSearch formSearch = new FormatChangeSearch(sSQL, sSQL2);
                 formSearch.ShowDialog(this);
                 if (DialogResult.OK == formSearch.DialogResult)
