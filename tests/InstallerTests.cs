@@ -43,18 +43,26 @@ namespace Tests
             return folder;
         }
 
+        /// <summary>Writes a made-up MSI and packs it with the bootstrapper and the engine setup as pack.sh does.</summary>
+        static string Pack(string msi)
+        {
+            string packed = Path.Combine(Path.GetDirectoryName(msi), "Setup.exe");
+            File.WriteAllBytes(msi, Enumerable.Range(0, 1300).Select(i => (byte)i).ToArray());
+            Process.Start("bash", string.Join(" ", new[] { Path.Combine(Root, "003_UninstallAppFromRegistry", "pack.sh"),
+                Path.Combine(Here, "UninstallAppFromRegistry.exe"), msi, Path.Combine(Here, "AccEng.exe"), packed }.Select(a => "\"" + a + "\""))).WaitForExit();
+            return packed;
+        }
+
         [Fact]
         public void APackedBootstrapperRemovesOlderInstallsThenInstallsTheMsiAndTheEngine()
         {
             string work = NewFolder(), temp = NewFolder();
-            string msi = Path.Combine(work, "EASYLABEL.msi"), packed = Path.Combine(work, "Setup.exe");
-            File.WriteAllBytes(msi, Enumerable.Range(0, 1300).Select(i => (byte)i).ToArray());
-            Process.Start("bash", string.Join(" ", new[] { Path.Combine(Root, "003_UninstallAppFromRegistry", "pack.sh"),
-                Path.Combine(Here, "UninstallAppFromRegistry.exe"), msi, Path.Combine(Here, "AccEng.exe"), packed }.Select(a => "\"" + a + "\""))).WaitForExit();
+            string msi = Path.Combine(work, "EASYLABEL.msi"), packed = Pack(msi);
             Uninstall("{A-1958}", "EASYLABEL 6.1958", "MsiExec.exe /X{A-1958}");
             Uninstall("Old", "EASYLABEL 5.1900", "/opt/old/uninstall /S");
             Uninstall("{B-1959}", "EASYLABEL 6.1959", "MsiExec.exe /X{B-1959}");
             Uninstall("{C-1000}", "EASYLABEL Net Print Server 1.1000", "MsiExec.exe /X{C-1000}");
+            Uninstall("{D-NoVersion}", "EASYLABEL Tools", "MsiExec.exe /X{D-NoVersion}");
 
             string[] calls = Start(packed, temp, "VERSIONLAUNCHED=6.1 from setup");
 
@@ -67,12 +75,17 @@ namespace Tests
         }
 
         [Fact]
-        public void AnExeWithNoMarkerEndsWithoutCallingAnything()
+        public void AnExeWithNoMarkerOrCutShortEndsWithoutCallingAnything()
         {
             string temp = NewFolder();
             Uninstall("{A-1958}", "EASYLABEL 6.1958", "MsiExec.exe /X{A-1958}");
             Assert.Empty(Start(Path.Combine(Here, "UninstallAppFromRegistry.exe"), temp, "VERSIONLAUNCHED=6.1"));
             Assert.Empty(Directory.GetFiles(temp));
+
+            string packed = Pack(Path.Combine(NewFolder(), "EASYLABEL.msi"));
+            byte[] whole = File.ReadAllBytes(packed);
+            File.WriteAllBytes(packed, whole.Take(whole.Length - 100).ToArray());
+            Assert.Empty(Start(packed, temp, "VERSIONLAUNCHED=6.1"));
         }
     }
 }

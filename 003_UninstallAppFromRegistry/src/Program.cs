@@ -100,28 +100,30 @@ namespace UninstallAppFromRegistry
             byte[] buffer = new byte[512];
             int len;
             // The length is cast to int, so each embedded file must stay under 2 GB. A short read
-            // stops the copy and leaves a truncated file, yet the method still returns 1.
+            // stops the copy and returns 0, leaving a truncated file.
             int remainder = (int) length;
             int toTransfer;
             string filename = Path.GetTempPath() + name;
             try
             {
                 File.Delete(filename);
-                var newFile = File.Open(filename, FileMode.Create);
-                exeFile.Seek(offset, SeekOrigin.Begin);
-                while (remainder > 0)
+                using (var newFile = File.Open(filename, FileMode.Create))
                 {
-                    toTransfer = 512;
-                    if (toTransfer > remainder)
-                        toTransfer = remainder;
-                    len = exeFile.Read(buffer, 0, toTransfer);
-                    if (len != toTransfer)
-                        break;
-                    newFile.Write(buffer, 0, len);
-                    remainder -= len;
-                }
+                    exeFile.Seek(offset, SeekOrigin.Begin);
+                    while (remainder > 0)
+                    {
+                        toTransfer = 512;
+                        if (toTransfer > remainder)
+                            toTransfer = remainder;
+                        len = exeFile.Read(buffer, 0, toTransfer);
+                        if (len != toTransfer)
+                            return 0;
+                        newFile.Write(buffer, 0, len);
+                        remainder -= len;
+                    }
 
-                newFile.Close();
+                    newFile.Close();
+                }
             }
             catch (Exception e)
             {
@@ -163,51 +165,58 @@ namespace UninstallAppFromRegistry
 
             if (selfFile == null)
                 return 0;
-            bool found = false;
-            while (true)
+            try
             {
-                // Markers are only recognised at the start of a 512-byte block, so the packer must
-                // align the marker block to a 512-byte boundary in this file.
-                readLength = selfFile.Read(buffer, 0, 512);
-                if (readLength == 0)
-                    break;
-                string str = Encoding.ASCII.GetString(buffer, 0, markerString.Length);
-                if (str.Equals(markerString))
+                bool found = false;
+                while (true)
                 {
-                    found = true;
-                    break;
+                    // Markers are only recognised at the start of a 512-byte block, so the packer must
+                    // align the marker block to a 512-byte boundary in this file.
+                    readLength = selfFile.Read(buffer, 0, 512);
+                    if (readLength == 0)
+                        break;
+                    string str = Encoding.ASCII.GetString(buffer, 0, markerString.Length);
+                    if (str.Equals(markerString))
+                    {
+                        found = true;
+                        break;
+                    }
                 }
+
+                if (!found)
+                    return 0;
+
+                if (readLength != 512) return 0;
+                // The header block must be a full 512 bytes and byte 31, just past the 31-character
+                // marker, must equal 2, which matches the two file entries read next.
+                if (buffer[31] != (int) 2)
+                    return 0;
+                readLength = selfFile.Read(buffer, 0, 512);
+                if (readLength != 512)
+                    return 0;
+                // Each entry block holds a one-byte character count, a UTF-16 name from byte 1, then a
+                // 64-bit offset at byte 256 and a 64-bit length at byte 264. A count of 5 decodes 10
+                // bytes as the name.
+                Int32 nSize = buffer[0];
+                msiName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
+                long offset1 = BitConverter.ToInt64(buffer, 256);
+                long len1 = BitConverter.ToInt64(buffer, 264);
+                readLength = selfFile.Read(buffer, 0, 512);
+                if (readLength != 512)
+                    return 0;
+                nSize = buffer[0];
+                aceName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
+                long offset2 = BitConverter.ToInt64(buffer, 256);
+                long len2 = BitConverter.ToInt64(buffer, 264);
+                if (ExtractFile(selfFile, msiName, offset1, len1) == 0 || ExtractFile(selfFile, aceName, offset2, len2) == 0)
+                    return 0;
+                selfFile.Close();
+                return 1;
             }
-
-            if (!found)
-                return 0;
-
-            if (readLength != 512) return 0;
-            // The header block must be a full 512 bytes and byte 31, just past the 31-character
-            // marker, must equal 2, which matches the two file entries read next.
-            if (buffer[31] != (int) 2)
-                return 0;
-            readLength = selfFile.Read(buffer, 0, 512);
-            if (readLength != 512)
-                return 0;
-            // Each entry block holds a one-byte character count, a UTF-16 name from byte 1, then a
-            // 64-bit offset at byte 256 and a 64-bit length at byte 264. A count of 5 decodes 10
-            // bytes as the name.
-            Int32 nSize = buffer[0];
-            msiName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
-            long offset1 = BitConverter.ToInt64(buffer, 256);
-            long len1 = BitConverter.ToInt64(buffer, 264);
-            readLength = selfFile.Read(buffer, 0, 512);
-            if (readLength != 512)
-                return 0;
-            nSize = buffer[0];
-            aceName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
-            long offset2 = BitConverter.ToInt64(buffer, 256);
-            long len2 = BitConverter.ToInt64(buffer, 264);
-            ExtractFile(selfFile, msiName, offset1, len1);
-            ExtractFile(selfFile, aceName, offset2, len2);
-            selfFile.Close();
-            return 1;
+            finally
+            {
+                selfFile.Close();
+            }
         }
 
         static void Main(string[] args)
@@ -221,64 +230,68 @@ namespace UninstallAppFromRegistry
 
             foreach (string skName in rk.GetSubKeyNames())
             {
-                RegistryKey sk = rk.OpenSubKey(skName);
-
-                if (sk == null)
-                    continue;
-
-                string displayName = (string)sk.GetValue("DisplayName");
-
-                if (displayName == null)
-                    continue;
-
-                // The print server shares the product name but is deliberately excluded from
-                // removal.
-                if (displayName.Contains("EASYLABEL") && !displayName.Contains("Net Print Server"))
+                using (RegistryKey sk = rk.OpenSubKey(skName))
                 {
-                    int lastIndexOf = displayName.LastIndexOf('.');
-                    // The version is the text after the last dot in DisplayName. Convert.ToInt16
-                    // throws on a non-numeric or out-of-range suffix, and nothing here catches it.
-                    // An entry ending in ".1958" is uninstalled, while one ending in ".1959" is
-                    // kept.
-                    int version = Convert.ToInt16(displayName.Substring(lastIndexOf + 1, displayName.Length - lastIndexOf - 1));
 
-                    if (version > 1958)
+                    if (sk == null)
                         continue;
 
-                    string uninstString = (string)sk.GetValue("UninstallString");
+                    string displayName = (string)sk.GetValue("DisplayName");
 
-                    // The product code is taken from the first brace onward, so anything after the
-                    // closing brace is passed to msiexec as well.
-                    int braceIndex = uninstString.IndexOf('{');
-                    string guid = braceIndex >= 0 ? uninstString.Substring(braceIndex) : "";
+                    if (displayName == null)
+                        continue;
 
-                    ProcessStartInfo uninstallPsi;
-                    // Entries that invoke msiexec are rerun as a removal with basic UI. Any other
-                    // uninstaller command runs unchanged through cmd.
-                    if (uninstString.ToLower().StartsWith("msiexec.exe"))
-                        uninstallPsi = new ProcessStartInfo("msiexec.exe", " /X " + guid + " /qb");
-                    else
-                        uninstallPsi = new ProcessStartInfo("cmd", "/C \"" + uninstString + "\"");
+                    // The print server shares the product name but is deliberately excluded from
+                    // removal.
+                    if (displayName.Contains("EASYLABEL") && !displayName.Contains("Net Print Server"))
+                    {
+                        int lastIndexOf = displayName.LastIndexOf('.');
+                        // The version is the text after the last dot in DisplayName. An entry without
+                        // a numeric suffix is kept. An entry ending in ".1958" is uninstalled, while one
+                        // ending in ".1959" is kept.
+                        short version;
+                        if (!short.TryParse(displayName.Substring(lastIndexOf + 1, displayName.Length - lastIndexOf - 1), out version))
+                            continue;
 
-                    System.Diagnostics.Process uninstallProcess = new Process();
-                    uninstallPsi.UseShellExecute = false;
-                    uninstallProcess.StartInfo = uninstallPsi;
-                    uninstallProcess.Start();
-                    // Uninstalls run one at a time and finish before the new install starts, so
-                    // only one MSI transaction runs at once.
-                    uninstallProcess.WaitForExit();
+                        if (version > 1958)
+                            continue;
+
+                        string uninstString = (string)sk.GetValue("UninstallString");
+
+                        // The product code is taken from the first brace onward, so anything after the
+                        // closing brace is passed to msiexec as well.
+                        int braceIndex = uninstString.IndexOf('{');
+                        string guid = braceIndex >= 0 ? uninstString.Substring(braceIndex) : "";
+
+                        ProcessStartInfo uninstallPsi;
+                        // Entries that invoke msiexec are rerun as a removal with basic UI. Any other
+                        // uninstaller command runs unchanged through cmd.
+                        if (uninstString.ToLower().StartsWith("msiexec.exe"))
+                            uninstallPsi = new ProcessStartInfo("msiexec.exe", " /X " + guid + " /qb");
+                        else
+                            uninstallPsi = new ProcessStartInfo("cmd", "/C \"" + uninstString + "\"");
+
+                        System.Diagnostics.Process uninstallProcess = new Process();
+                        uninstallPsi.UseShellExecute = false;
+                        uninstallProcess.StartInfo = uninstallPsi;
+                        uninstallProcess.Start();
+                        // Uninstalls run one at a time and finish before the new install starts, so
+                        // only one MSI transaction runs at once.
+                        uninstallProcess.WaitForExit();
+                    }
                 }
             }
+            rk.Close();
 
             string installCommand = "";
 
             if (args.Length != 0)
             {
                 installCommand = args[0];
-                // An argument containing VERSIONLAUNCHED gets a closing quote appended, and a
+                // An argument such as VERSIONLAUNCHED=6.1 gets a closing quote appended, and a
                 // matching opening quote is inserted after the first '=', so a value with spaces
                 // stays one property.
-                if (installCommand.Contains("VERSIONLAUNCHED"))
+                if (installCommand.IndexOf("=") > 0)
                     installCommand += "\"";
                 int indexOfSlash = installCommand.IndexOf("=");
                 if (indexOfSlash > 0)
