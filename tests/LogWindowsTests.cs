@@ -40,7 +40,9 @@ namespace Tests
             AddUserLog(cs, "clerk", 3, day.AddHours(1), "", "newbie", false, 0, 3);
             AddUserLog(cs, "admin", 4, day.AddDays(1), "bob", "robert", true, 0x03, 0x01000083);
             AddUserLog(cs, "admin", 2, day.AddDays(30), "admin", "admin", false, 255, 255);
+            AddUserLog(cs, "admin", 2, day.Date.AddDays(2), "admin", "admin", false, 255, 255);
             object[][] rows = null;
+            int refreshed = -1;
             string header = null;
             string[] changes = null;
             bool formatListShown = true;
@@ -63,6 +65,9 @@ namespace Tests
                     grid.Rows[0].Selected = true;
                     grid.CurrentCell = grid.Rows[0].Cells["LogId"];
                     changes = Ui.Field<ListBox>(f, "listBox1").Items.Cast<string>().ToArray();
+                    Setup.Execute(cs, "drop table userlog");
+                    Ui.Menu(f, "refreshToolStripMenuItem");
+                    refreshed = grid.Rows.Count;
                     f.Close();
                 })
                 .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
@@ -74,6 +79,8 @@ namespace Tests
             Assert.Equal(new[] { "Password", "Previous UserID\tbob", "New UserID\trobert",
                 "Previous Authority\tEdit,\tPrint,\t   ,\t   ,\t   ,\t   ,\t   ,\t   ", "New Authority\tEdit,\tPrint,\t   ,\t   ,\t   ,\t   ,\t   ,\tReprint",
                 "Change password in next logon" }, changes);
+            Assert.Equal(0, refreshed);
+            Assert.Contains("userlog", ui.Messages.Single());
         }
 
         [Fact]
@@ -86,7 +93,7 @@ namespace Tests
             AddReason(cs, "Pallet.lab", "bigger, bolder text", "clerk", day.AddHours(1));
             AddReason(cs, "Pallet.lab", "barcode moved", "admin", day.AddHours(2));
             string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            string[] formats = null;
+            string[] formats = null, lines = null;
             object[][] rows = null;
             Ui ui = Setup.Run(new Ui().SignIn("admin", "secret")
                 .On<LandingPage>(f => Ui.Click(f, "buttonFCH"))
@@ -102,12 +109,20 @@ namespace Tests
                     Ui.Menu(f, "saveReportAsCSVToolStripMenuItem");
                 })
                 .SaveFile(csv)
-                .On<Format_Change_Reasons>(f => f.Close())
+                .On<Format_Change_Reasons>(f => { lines = File.ReadAllLines(csv); File.Delete(csv); Ui.Menu(f, "saveReportAsCSVToolStripMenuItem"); })
+                .SaveFile(null)
+                .On<Format_Change_Reasons>(f =>
+                {
+                    Setup.Execute(cs, "drop table ReasonsForFormatChange");
+                    Ui.Menu(f, "refreshToolStripMenuItem");
+                    f.Close();
+                })
                 .On<LandingPage>(f => Ui.Click(f, "buttonClose")));
             Assert.Null(ui.Failure);
             Assert.Equal(new[] { "All", "Box.lab", "Pallet.lab" }, formats);
             Assert.Equal(new[] { new object[] { "barcode moved", "admin" }, new object[] { "bigger, bolder text", "clerk" } }, rows);
-            string[] lines = File.ReadAllLines(csv);
+            Assert.False(File.Exists(csv));
+            Assert.Contains("ReasonsForFormatChange", ui.Messages.Single(), StringComparison.OrdinalIgnoreCase);
             Assert.Equal("\"FormatName\",\"BackupFormat\",\"Reason\",\"TimeStamp\",\"ELuserId\",\"WinUserName\",\"ComputerName\"", lines[0]);
             Assert.StartsWith("\"Pallet.lab\",\"Pallet.lab.bak\",\"bigger, bolder text\",", lines[2]);
             Assert.Equal(3, lines.Length);

@@ -95,19 +95,21 @@ namespace Tests
             string cs = Setup.NewDatabase();
             Setup.Saved(cs);
             Setup.AddJob(cs, "Pallet.lab", "admin", "PC1", "PDF", DateTime.Now, Format(), "Lot", "A-100", "Product", "Käse Größe Ü");
-            string chosen = null;
+            string chosen = null, caption = null;
             Ui ui;
             string record = Reprinted(u => u
                 .On<Form1>(f => Ui.Menu(f, "reprintJobToolStripMenuItem"))
                 .On<PrintJobDialogForm>(f =>
                 {
                     chosen = (string)f.printerListBox.SelectedItem;
+                    caption = Ui.Find<Button>(f, "printButton").Text;
                     f.batchesTextBox.Text = "2";
                     f.batchsizeTextBox.Text = "3";
                     f.memoTextBox.Text = "second run";
                     Ui.Click(f, "printButton");
                 }), out ui);
             Assert.Equal("PDF", chosen);
+            Assert.Equal("Print", caption);
             Assert.Empty(ui.Messages);
             Assert.Contains("format: Pallet.lab (" + Format().Length + " bytes)\nprinter: PDF\ncount: 2\nbatch size: 3\ndescription: second run\n", record);
             Assert.Contains("field Lot: A-100\nfield Product: Käse Größe Ü\n", record);

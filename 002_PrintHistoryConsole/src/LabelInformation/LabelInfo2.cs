@@ -273,8 +273,7 @@ namespace LabelInformation
             // A null name or value is ignored and nothing reaches the native side.
             if (FieldName == null || FieldValue == null) return;
 
-            // Any exception is swallowed, so a failed conversion or native call returns without
-            // notice.
+            // A failed conversion or native call is passed on to the caller.
             try
             {
                 if (LabelFilePtr != IntPtr.Zero)
@@ -298,7 +297,7 @@ namespace LabelInformation
             }                 
             catch (System.Exception)
             {
-
+                throw;
             }
         }
 

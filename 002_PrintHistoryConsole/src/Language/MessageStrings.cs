@@ -44,7 +44,7 @@ namespace Briverix.Easylabel.Language
         static readonly Dictionary<MessageID, string> texts = new Dictionary<MessageID, string>
         {
             { MessageID.ALERT_BUTTON_CANCEL, "Cancel" }, { MessageID.ALERT_BUTTON_OK, "OK" }, { MessageID.BUTTON_CANCEL, "Cancel" },
-            { MessageID.LANGUAGE_CANCEL, "Cancel" }, { MessageID.LANGUAGE_OK, "OK" }, { MessageID.EDITSQLFIELDS_DEFAULT, "Print" },
+            { MessageID.LANGUAGE_CANCEL, "Cancel" }, { MessageID.LANGUAGE_OK, "OK" }, { MessageID.EDITSQLFIELDS_DEFAULT, "Default" },
             { MessageID.PRINT, "Print" }, { MessageID.FORMAT, "Format Name" }, { MessageID.FROM, "From" }, { MessageID.TO, "To" },
             // The one "All" entry of the search lists, whichever ID a window compares it by.
             { MessageID.ALL, "All" }, { MessageID.MID_4626_PHC_Any, "All" }, { MessageID._4626_All_Users, "All" },

@@ -162,16 +162,17 @@ namespace PrintHistoryConsole
                     date = search.dateTimePicker2.Value;
                     if (date.ToShortDateString() != "")
                     {
-                        if (LandingPage.useAccess) { where = where + " and LogTime <="; }
-                        else { where = where + " and [TimeStamp] <="; }
+                        if (LandingPage.useAccess) { where = where + " and LogTime <"; }
+                        else { where = where + " and [TimeStamp] <"; }
                         where = where + LandingPage.dateQuote + search.dateTimePicker2.Value.AddDays(1).ToString(LandingPage.dateFormat) + LandingPage.dateQuote;
                     }
                 }
                 // Filter the table
                 filterTable(where);
-                // Stored only after a successful fill, so Refresh replays the last applied search.
+                // Stored after the fill, so Refresh replays the last applied search.
                 whereClauseRefresh = where;
             }
+            search.Dispose();
         }
         private void filterTable(string whereClause)
         {
@@ -188,42 +189,31 @@ namespace PrintHistoryConsole
             // set commandtext and order by descending stabile
             adapterFormatChanges.SelectCommand.CommandText = query + " order by LogId desc";
             tableFormatChanges.Clear();
-            adapterFormatChanges.Fill(tableFormatChanges);
+            try
+            {
+                adapterFormatChanges.Fill(tableFormatChanges);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
             this.Cursor = cursor;
         }
 
         private void saveReportAsCSVToolStripMenuItem_Click(object sender, EventArgs e)
         {
             saveFileDialog1.Filter = "Comma Separated Value file (*.csv)|*.csv";
-            saveFileDialog1.ShowDialog();
-            // An empty FileName means the dialog was cancelled, assuming no earlier file was
-            // chosen in this form's lifetime.
-            if (saveFileDialog1.FileName != "")
+            // Cancel leaves FileName as the last save's path, so only OK writes the file.
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(saveFileDialog1.FileName);
-                int count = dataGridView1.Columns.Count;
-                for (int i = 0; i < count; i++) // write header first
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(saveFileDialog1.FileName))
                 {
-                    // The header uses the data column names, not the translated captions, so the
-                    // file keeps the same header in every language.
-                    writer.Write("\"" + dataGridView1.Columns[i].Name + "\"");
-                    if (i != (count - 1))
+                    int count = dataGridView1.Columns.Count;
+                    for (int i = 0; i < count; i++) // write header first
                     {
-                        writer.Write(",");
-                    }
-                    else
-                    {
-                        writer.Write("\r\n");
-                    }
-                }
-                DataGridViewRowCollection rows = dataGridView1.Rows;
-                foreach (DataGridViewRow row in rows)
-                {
-                    for (int i = 0; i < count; i++)
-                    {
-                        // Each value is wrapped in double quotes to allow commas inside reasons;
-                        // embedded quotes are written as they are.
-                        writer.Write("\"" + row.Cells[i].Value.ToString() + "\"");
+                        // The header uses the data column names, not the translated captions, so the
+                        // file keeps the same header in every language.
+                        writer.Write("\"" + dataGridView1.Columns[i].Name + "\"");
                         if (i != (count - 1))
                         {
                             writer.Write(",");
@@ -233,9 +223,27 @@ namespace PrintHistoryConsole
                             writer.Write("\r\n");
                         }
                     }
-                }
+                    DataGridViewRowCollection rows = dataGridView1.Rows;
+                    foreach (DataGridViewRow row in rows)
+                    {
+                        for (int i = 0; i < count; i++)
+                        {
+                            // Each value is wrapped in double quotes to allow commas inside reasons;
+                            // embedded quotes are doubled.
+                            writer.Write("\"" + row.Cells[i].Value.ToString().Replace("\"", "\"\"") + "\"");
+                            if (i != (count - 1))
+                            {
+                                writer.Write(",");
+                            }
+                            else
+                            {
+                                writer.Write("\r\n");
+                            }
+                        }
+                    }
 
-                writer.Close();
+                    writer.Close();
+                }
             }
         }
 

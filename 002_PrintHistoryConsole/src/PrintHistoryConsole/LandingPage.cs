@@ -329,8 +329,9 @@ namespace PrintHistoryConsole
                         {
                             
                             // The upper bound is the day after the chosen end date, at midnight,
-                            // so entries from any time on the end date itself are included.
-                            wherePhc = wherePhc + " and actionTime <=" + dateQuote + uaSearch.dateTimePicker2.Value.AddDays(1).ToString(dateFormat) + dateQuote;
+                            // so entries from any time on the end date itself are included and
+                            // none of the next day.
+                            wherePhc = wherePhc + " and actionTime <" + dateQuote + uaSearch.dateTimePicker2.Value.AddDays(1).ToString(dateFormat) + dateQuote;
                         }
                     }
                     // The static connection string is reloaded from the registry before the viewer
@@ -413,14 +414,14 @@ namespace PrintHistoryConsole
                         {
                             if (useAccess)
                             {
-                                wherePhc += " and LogTime <=";
+                                wherePhc += " and LogTime <";
                             }
                             else
                             {
-                                wherePhc += " and [TimeStamp] <=";
+                                wherePhc += " and [TimeStamp] <";
                             }
-                            // As in the user activity search, the end date is widened by one day
-                            // so the whole chosen day matches.
+                            // As in the user activity search, the end date is widened by one day,
+                            // not included, so the whole chosen day matches.
                             wherePhc = wherePhc + dateQuote + formSearch.dateTimePicker2.Value.AddDays(1).ToString(dateFormat) + dateQuote + "";
                         }
                         

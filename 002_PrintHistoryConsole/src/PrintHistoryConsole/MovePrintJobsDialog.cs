@@ -37,7 +37,7 @@ namespace PrintHistoryConsole
             buttonSourceDB.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_SOURCE_BUTTON_TEXT);
             labelSourceDB.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_SOURCE_BUTTON_TEXT);
             buttonDestinationDB.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_DESTINATION_BUTTON_TEXT);
-            labelDestinationDB.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_SOURCE_BUTTON_TEXT);
+            labelDestinationDB.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_DESTINATION_BUTTON_TEXT);
 
             buttonMove.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_MOVE_BUTTON_TEXT);
             buttonCancel.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_CLOSE_BUTTON_TEXT);
@@ -482,6 +482,10 @@ namespace PrintHistoryConsole
                                     
                                     // siirrä isomman töön linkittyvä pieni job
                                     var newChildJobid = MoveOneJob(childJobId, sourceConnection, destinationConnection, linkedServerName);                                 
+                                    // A child that did not move stays in the source, still pointing at its
+                                    // parent's old id.
+                                    if (string.IsNullOrEmpty(newChildJobid))
+                                        continue;
                                     // hae kohdetietokannan JobId1 sen uuden isomman jobin mukaan JobId1:en
                                     SqlCommand childJobUpdateCommand = new SqlCommand("", destinationConnection);
                                     // Points the child at its parent's destination id. Example: if
@@ -560,7 +564,7 @@ namespace PrintHistoryConsole
 
 
 
-                    strSelectCommand = " select t4.LabelId,t3.FieldName,t3.FieldType,t3.FieldValue,t3.MD5,t3.MsgTime from  ";
+                    strSelectCommand = " select t4.LabelId,t3.FieldName,t3.FieldType,t3.FieldValue,t3.MD5,t3.MsgTime,t3.CodePage from  ";
                     strSelectCommand = strSelectCommand + sServer + ".dbo.Jobs t0 inner join " + sServer + ".dbo.JobLabels t4 on t0.JobId=t4.JobId ";
                     strSelectCommand = strSelectCommand + "inner join [" + linkedServerName + "]." + sClient + ".dbo.Jobs t1 on t0.QTime=t1.QTime ";
                     strSelectCommand = strSelectCommand + "inner join [" + linkedServerName + "]." + sClient + ".dbo.JobLabels t2 on t1.JobId=t2.JobId and t2.LabelNumber=t4.LabelNumber ";
@@ -568,7 +572,7 @@ namespace PrintHistoryConsole
                     // Limits field rows to labels created in this bulk pass.
                     strSelectCommand = strSelectCommand + " where t4.LabelId > " + currentMaxLabelId.ToString();
 
-                    strInsertIntoSlave = "insert into " + sServer + ".dbo.LabelFields(LabelId,FieldName,FieldType,FieldValue,MD5,MsgTime) ";
+                    strInsertIntoSlave = "insert into " + sServer + ".dbo.LabelFields(LabelId,FieldName,FieldType,FieldValue,MD5,MsgTime,CodePage) ";
                     strInsertIntoSlave = strInsertIntoSlave + strSelectCommand;
 
 
@@ -624,17 +628,17 @@ namespace PrintHistoryConsole
                     comdel.ExecuteNonQuery();
 
                     SqlCommand comdel2 = new SqlCommand();
-                    // Empties the source tables in child-first order, after everything has been
-                    // copied.
-                    comdel2.CommandText = "delete from JobDetails";
+                    // Deletes the jobs copied in bulk, in child-first order, after everything has
+                    // been copied. Reprints that were not moved above stay in the source.
+                    comdel2.CommandText = "delete from JobDetails where JobId in (select JobId from Jobs where JobId1 is null)";
                     comdel2.Connection = sourceConnection;
                     comdel2.ExecuteNonQuery();
                     // Runs before JobLabels is emptied, because the subquery needs its LabelIds.
-                    comdel2.CommandText = "delete from  LabelFields where LabelId in (select LabelId from  JobLabels )";
+                    comdel2.CommandText = "delete from  LabelFields where LabelId in (select LabelId from  JobLabels where JobId in (select JobId from Jobs where JobId1 is null))";
                     comdel2.ExecuteNonQuery();
-                    comdel2.CommandText = "delete from JobLabels ";
+                    comdel2.CommandText = "delete from JobLabels where JobId in (select JobId from Jobs where JobId1 is null)";
                     comdel2.ExecuteNonQuery();
-                    comdel2.CommandText = "delete from  Jobs ";
+                    comdel2.CommandText = "delete from  Jobs where JobId1 is null";
                     comdel2.ExecuteNonQuery();
                 }
 
@@ -662,11 +666,21 @@ namespace PrintHistoryConsole
                 return;
             }
             // The linked server is created on the destination, so that connection is opened first.
-            destinationConnection.Open();
-            sourceConnection.Open();
+            try
+            {
+                destinationConnection.Open();
+                sourceConnection.Open();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.MOVEJOB_ERROR_CONNECTING_TO_DB_MSG));
+                destinationConnection.Close();
+                return;
+            }
                                 // kaikki kerrallaan
             MoveJobsFromLinkedServer(sourceConnection, destinationConnection);
-           
+            sourceConnection.Close();
+            destinationConnection.Close();
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)

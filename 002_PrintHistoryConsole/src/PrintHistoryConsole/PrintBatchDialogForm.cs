@@ -33,7 +33,7 @@ namespace PrintHistoryConsole
 
         private void cancelButton_Click(object sender, System.EventArgs e)
         {
-            printButton.DialogResult = cancelButton.DialogResult;
+            DialogResult = cancelButton.DialogResult;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace PrintHistoryConsole
             labelBatches.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.NUMBER_OF_BATCH_PRINTS);
             labelBatchSize.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.EDITSQLFIELDS_BATCH_SIZE);
             labelMemo.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.FINDHISTORY_MEMO);
-            printButton.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.EDITSQLFIELDS_DEFAULT);
+            printButton.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.PRINT);
             cancelButton.Text = Form1.MSGStrings.GetTranslation(MessageStrings.MessageID.BUTTON_CANCEL);
         }
  

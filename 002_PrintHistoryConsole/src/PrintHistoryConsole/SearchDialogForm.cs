@@ -123,7 +123,7 @@ namespace PrintHistoryConsole
 			this.StartHourComboBox.SelectedIndex		= 0;
 			this.EndHourComboBox.SelectedIndex	= 23;
 			this.StartMinuteComboBox.SelectedIndex		= 0;
-            this.EndMinuteComboBox.SelectedText = "59";
+            this.EndMinuteComboBox.SelectedIndex = 59;
             this.txtSearchText.Text			= "";
 		}
 

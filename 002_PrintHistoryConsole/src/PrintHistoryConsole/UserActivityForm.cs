@@ -168,10 +168,10 @@ namespace PrintHistoryConsole
 			{
 				adapter.Fill(table);
 			}
-			catch (DataException e)
+			catch (Exception e)
 			{
-				// Only DataException is caught. Connection or SQL errors from the provider are not
-				// DataException, so they propagate and leave the wait cursor set.
+				// Connection and SQL errors from the provider are shown too, and the table stays
+				// empty.
 				MessageBox.Show(e.Message);
 			}
 			Cursor = current; // end waitcursor
@@ -210,7 +210,7 @@ namespace PrintHistoryConsole
 				yourKey.SetValue("UAFlocationX", (Object)Location.X);
 				yourKey.SetValue("UAFlocationY", (Object)Location.Y);
 			}
-
+			yourKey.Close();
 		}
 
 		// load GUI preference from registry
@@ -225,40 +225,47 @@ namespace PrintHistoryConsole
 				return;
 			}
 
-			// get width array and set size info as saved in registry
-			string[] strArr = (string[])yourKey.GetValue("UAdgv1ColumnWidths");
-			if (strArr == null)
-			{ // there's no saved data on registry, noting to do.
-				return;
-			}
-			int nCount = strArr.Length;
-			// A saved array longer than the current column list is cut down; a shorter one only
-			// sets the leading columns.
-			if (nCount > dataGridView1.Columns.Count)  // ARRAY OVER BOUND GUARD
+			try
 			{
-				nCount = dataGridView1.Columns.Count;
+				// get width array and set size info as saved in registry
+				string[] strArr = (string[])yourKey.GetValue("UAdgv1ColumnWidths");
+				if (strArr == null)
+				{ // there's no saved data on registry, noting to do.
+					return;
+				}
+				int nCount = strArr.Length;
+				// A saved array longer than the current column list is cut down; a shorter one only
+				// sets the leading columns.
+				if (nCount > dataGridView1.Columns.Count)  // ARRAY OVER BOUND GUARD
+				{
+					nCount = dataGridView1.Columns.Count;
+				}
+				for (IdxIdx = 0; IdxIdx < nCount; IdxIdx++)
+				{
+					// Convert.ToInt32 throws on a non-numeric stored value.
+					dataGridView1.Columns[IdxIdx].Width = Convert.ToInt32(strArr[IdxIdx]);
+				}
+
+				// UA form size saving
+				if (yourKey.GetValue("UAFsizeHeight") == null) return;
+				height = (int)yourKey.GetValue("UAFsizeHeight");
+				if (yourKey.GetValue("UAFsizeWidth") == null) return;
+				width = (int)yourKey.GetValue("UAFsizeWidth");
+				if (yourKey.GetValue("UAFlocationX") == null) return;
+				x = (int)yourKey.GetValue("UAFlocationX");
+				if (yourKey.GetValue("UAFlocationY") == null) return;
+				y = (int)yourKey.GetValue("UAFlocationY");
+
+				this.Size = new System.Drawing.Size(width, height);
+				this.Location = new System.Drawing.Point(x, y);
+
+				if (yourKey.GetValue("UAsplitter1Distance") == null) return;
+				this.splitContainer1.SplitterDistance = (int)yourKey.GetValue("UAsplitter1Distance");
 			}
-			for (IdxIdx = 0; IdxIdx < nCount; IdxIdx++)
+			finally
 			{
-				// Convert.ToInt32 throws on a non-numeric stored value.
-				dataGridView1.Columns[IdxIdx].Width = Convert.ToInt32(strArr[IdxIdx]);
+				yourKey.Close();
 			}
-
-			// UA form size saving
-			if (yourKey.GetValue("UAFsizeHeight") == null) return;
-			height = (int)yourKey.GetValue("UAFsizeHeight");
-			if (yourKey.GetValue("UAFsizeWidth") == null) return;
-			width = (int)yourKey.GetValue("UAFsizeWidth");
-			if (yourKey.GetValue("UAFlocationX") == null) return;
-			x = (int)yourKey.GetValue("UAFlocationX");
-			if (yourKey.GetValue("UAFlocationY") == null) return;
-			y = (int)yourKey.GetValue("UAFlocationY");
-
-			this.Size = new System.Drawing.Size(width, height);
-			this.Location = new System.Drawing.Point(x, y);
-
-			if (yourKey.GetValue("UAsplitter1Distance") == null) return;
-			this.splitContainer1.SplitterDistance = (int)yourKey.GetValue("UAsplitter1Distance");
 		}
 
 		private string getPermissionAbbrs(int permission)
@@ -428,10 +435,10 @@ namespace PrintHistoryConsole
 					if (uiDate.ToShortDateString() != "")
 					{
 						// One day is added so that entries later on the end date still fall inside
-						// the range. For example, choosing May 3 compares against May 4. The date
-						// text and its quote character come from LandingPage so they match the
-						// Access or SQL Server syntax.
-						whereClause += " and actionTime <= " + LandingPage.dateQuote + searchDlg.dateTimePicker2.Value.AddDays(1).ToString(LandingPage.dateFormat) + LandingPage.dateQuote;
+						// the range. For example, choosing May 3 compares against May 4, which is
+						// left out. The date text and its quote character come from LandingPage so
+						// they match the Access or SQL Server syntax.
+						whereClause += " and actionTime < " + LandingPage.dateQuote + searchDlg.dateTimePicker2.Value.AddDays(1).ToString(LandingPage.dateFormat) + LandingPage.dateQuote;
 					}
 				}	//end of if (searchDlg.checkBox1.Checked)
 
@@ -439,6 +446,7 @@ namespace PrintHistoryConsole
 				filterTable(adapterUA1, tableUA1, selectCommandText1, whereClause);
 				this.whereClauseRefresh = whereClause;
 			}
+			searchDlg.Dispose();
 		}
 
 
