@@ -121,8 +121,6 @@ namespace UninstallAppFromRegistry
                         newFile.Write(buffer, 0, len);
                         remainder -= len;
                     }
-
-                    newFile.Close();
                 }
             }
             catch (Exception e)
@@ -210,7 +208,6 @@ namespace UninstallAppFromRegistry
                 long len2 = BitConverter.ToInt64(buffer, 264);
                 if (ExtractFile(selfFile, msiName, offset1, len1) == 0 || ExtractFile(selfFile, aceName, offset2, len2) == 0)
                     return 0;
-                selfFile.Close();
                 return 1;
             }
             finally

@@ -241,8 +241,6 @@ namespace PrintHistoryConsole
                             }
                         }
                     }
-
-                    writer.Close();
                 }
             }
         }
