@@ -187,7 +187,7 @@ namespace UninstallAppFromRegistry
                 if (readLength != 512) return 0;
                 // The header block must be a full 512 bytes and byte 31, just past the 31-character
                 // marker, must equal 2, which matches the two file entries read next.
-                if (buffer[31] != (int) 2)
+                if (buffer[31] != 2)
                     return 0;
                 readLength = selfFile.Read(buffer, 0, 512);
                 if (readLength != 512)
@@ -197,16 +197,16 @@ namespace UninstallAppFromRegistry
                 // bytes as the name.
                 Int32 nSize = buffer[0];
                 msiName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
-                long offset1 = BitConverter.ToInt64(buffer, 256);
-                long len1 = BitConverter.ToInt64(buffer, 264);
+                long msiOffset = BitConverter.ToInt64(buffer, 256);
+                long msiLength = BitConverter.ToInt64(buffer, 264);
                 readLength = selfFile.Read(buffer, 0, 512);
                 if (readLength != 512)
                     return 0;
                 nSize = buffer[0];
                 aceName = Encoding.Unicode.GetString(buffer, 1, nSize * 2);
-                long offset2 = BitConverter.ToInt64(buffer, 256);
-                long len2 = BitConverter.ToInt64(buffer, 264);
-                if (ExtractFile(selfFile, msiName, offset1, len1) == 0 || ExtractFile(selfFile, aceName, offset2, len2) == 0)
+                long aceOffset = BitConverter.ToInt64(buffer, 256);
+                long aceLength = BitConverter.ToInt64(buffer, 264);
+                if (ExtractFile(selfFile, msiName, msiOffset, msiLength) == 0 || ExtractFile(selfFile, aceName, aceOffset, aceLength) == 0)
                     return 0;
                 return 1;
             }
@@ -290,9 +290,9 @@ namespace UninstallAppFromRegistry
                 // stays one property.
                 if (installCommand.IndexOf("=") > 0)
                     installCommand += "\"";
-                int indexOfSlash = installCommand.IndexOf("=");
-                if (indexOfSlash > 0)
-                    installCommand = installCommand.Insert(indexOfSlash + 1, "\"");
+                int indexOfEquals = installCommand.IndexOf("=");
+                if (indexOfEquals > 0)
+                    installCommand = installCommand.Insert(indexOfEquals + 1, "\"");
             }
 
             string tempPath = Path.GetTempPath();
@@ -314,18 +314,18 @@ namespace UninstallAppFromRegistry
                 System.Windows.Forms.MessageBox.Show("Error Code = " + rc.ToString(), "MsiExec");
 
             // now run the AccEng install
-            ProcessStartInfo installPsi1 = new ProcessStartInfo();
-            installPsi1.FileName = tempPath + aceName;
-            installPsi1.Arguments = "/passive";
+            ProcessStartInfo aceInstallPsi = new ProcessStartInfo();
+            aceInstallPsi.FileName = tempPath + aceName;
+            aceInstallPsi.Arguments = "/passive";
             // The engine setup is started through the shell, unlike msiexec above, and only a
             // nonzero exit code is reported.
-            installPsi1.UseShellExecute = true;
-            Process installProcess1 = new Process { StartInfo = installPsi1 };
-            installProcess1.Start();
-            installProcess1.WaitForExit();
-            int rc1 = installProcess1.ExitCode;
-            if (rc1 != 0)
-                System.Windows.Forms.MessageBox.Show("Error Code = " + rc1.ToString(), "AccEng.exe");
+            aceInstallPsi.UseShellExecute = true;
+            Process aceInstallProcess = new Process { StartInfo = aceInstallPsi };
+            aceInstallProcess.Start();
+            aceInstallProcess.WaitForExit();
+            int aceRc = aceInstallProcess.ExitCode;
+            if (aceRc != 0)
+                System.Windows.Forms.MessageBox.Show("Error Code = " + aceRc.ToString(), "AccEng.exe");
         }
     }
 }
