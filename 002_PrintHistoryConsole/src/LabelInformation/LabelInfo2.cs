@@ -516,7 +516,7 @@ namespace LabelInformation
 
             // Copies the list into the typed array. m_fieldCount and the list grow together, so
             // the sizes match.
-            m_fields = new FieldInfo[(int)m_fieldCount];
+            m_fields = new FieldInfo[m_fieldCount];
 
             int i = 0;
             foreach (FieldInfo field in fieldList)

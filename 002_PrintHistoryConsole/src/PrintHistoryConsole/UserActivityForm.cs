@@ -181,7 +181,7 @@ namespace PrintHistoryConsole
 		private void SaveUserGUIPreferenceToRegistry()
 		{
 			string[] strValues;
-			int IdxIdx;
+			int columnIndex;
 			Microsoft.Win32.RegistryKey yourKey;
 			// The key is only opened, never created, so nothing is saved until the key already
 			// exists.
@@ -192,23 +192,23 @@ namespace PrintHistoryConsole
 
 			int nCount = dataGridView1.Columns.Count;
 			strValues = new string[nCount];
-			for (IdxIdx = 0; IdxIdx < nCount; IdxIdx++)
+			for (columnIndex = 0; columnIndex < nCount; columnIndex++)
 			{
 				// Widths are saved by column index, so changing the select column order misapplies
 				// saved widths.
-				strValues[IdxIdx] = dataGridView1.Columns[IdxIdx].Width.ToString();
+				strValues[columnIndex] = dataGridView1.Columns[columnIndex].Width.ToString();
 			}
 			yourKey.SetValue("UAdgv1ColumnWidths", strValues);
-			yourKey.SetValue("UAsplitter1Distance", (Object)this.splitContainer1.SplitterDistance);
+			yourKey.SetValue("UAsplitter1Distance", this.splitContainer1.SplitterDistance);
 
 			// A minimized form reports a collapsed size and an off-screen location, so these
 			// values are not saved then and the last normal ones remain.
 			if (WindowState != FormWindowState.Minimized)
 			{
-				yourKey.SetValue("UAFsizeHeight", (Object)Size.Height);
-				yourKey.SetValue("UAFsizeWidth", (Object)Size.Width);
-				yourKey.SetValue("UAFlocationX", (Object)Location.X);
-				yourKey.SetValue("UAFlocationY", (Object)Location.Y);
+				yourKey.SetValue("UAFsizeHeight", Size.Height);
+				yourKey.SetValue("UAFsizeWidth", Size.Width);
+				yourKey.SetValue("UAFlocationX", Location.X);
+				yourKey.SetValue("UAFlocationY", Location.Y);
 			}
 			yourKey.Close();
 		}
@@ -217,7 +217,7 @@ namespace PrintHistoryConsole
 		private void LoadUserGUIPreferenceFromRegistry()
 		{
 			int height, width, x, y;
-			int IdxIdx;
+			int columnIndex;
 
 			Microsoft.Win32.RegistryKey yourKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Briverix\\PrintHistoryConsole");
 			if (yourKey == null)
@@ -240,10 +240,10 @@ namespace PrintHistoryConsole
 				{
 					nCount = dataGridView1.Columns.Count;
 				}
-				for (IdxIdx = 0; IdxIdx < nCount; IdxIdx++)
+				for (columnIndex = 0; columnIndex < nCount; columnIndex++)
 				{
 					// Convert.ToInt32 throws on a non-numeric stored value.
-					dataGridView1.Columns[IdxIdx].Width = Convert.ToInt32(strArr[IdxIdx]);
+					dataGridView1.Columns[columnIndex].Width = Convert.ToInt32(strArr[columnIndex]);
 				}
 
 				// UA form size saving
